@@ -1,0 +1,67 @@
+using Microsoft.DirectX;
+using Microsoft.DirectX.Direct3D;
+using Microsoft.DirectX.DirectInput;
+
+namespace WindowsApplication1
+{
+	/// <summary>
+	/// A fixed "black_translucent" fill of a given size and spot, cropped or tiled like
+	/// simpleBackground.
+	/// </summary>
+	internal class translucent
+	{
+		private int _height;
+		private int _width;
+		private int _xPos;
+		private int _yPos;
+		private string art = "black_translucent";
+		public translucent (int width, int height, int xPos, int yPos)
+        {
+			this._width = width;
+			this._height = height;
+			this._xPos = xPos;
+			this._yPos = yPos;
+		}
+		public void draw (ArtAssets myAssets, System.Drawing.Point location, bool drawTiles, Sprite sprite, int xOffset, int yOffset) {
+			Microsoft.DirectX.Direct3D.Texture _texture1;
+			// With drawTiles set, it draws even if the art is not loaded.
+			if (myAssets.isLoaded (this.art) || drawTiles) {
+				_texture1 = myAssets.getTexture(this.art);
+				ImageInformation info = myAssets.getInfo (this.art);
+				// The image is tiled when it is smaller than the area in either direction.
+				if (info.Width < this._width || info.Height < this._height) {
+					DrawTile (_texture1, sprite, info, 0, false, xOffset, yOffset);
+				} else {
+					sprite.Draw (_texture1, new System.Drawing.Rectangle (0, 0, this._width, this._height), new Vector3 (0, 0, 0), new Vector3 (this._xPos + xOffset, this._yPos + yOffset, 0), System.Drawing.Color.White);
+				}
+			}
+			_texture1 = null;
+		}
+		/// <summary>
+		/// Covers width by height with repeated tiles, clipping the last ones. Here currentWidth
+		/// holds the height and currentHeight holds the width.
+		/// </summary>
+		private void DrawTile (Texture textureToDraw, Sprite _mySprite, ImageInformation info, int index, bool button, int xOffset, int yOffset) {
+			int newWidth, newHeight;
+			int currentWidth = this._height;
+			int currentHeight = this._width;
+			float currentxPosition = this._xPos;
+			float currentyPosition = this._yPos;
+			for (int y = 0; y < currentWidth; y += info.Height) {
+				for (int x = 0; x < currentHeight; x += info.Width) {
+					if (x + info.Width > currentHeight) {
+						newWidth = currentHeight - x;
+					} else {
+						newWidth = info.Width;
+					}
+					if (y + info.Height > currentWidth) {
+						newHeight = currentWidth - y;
+					} else {
+						newHeight = info.Height;
+					}
+					_mySprite.Draw(textureToDraw, new System.Drawing.Rectangle (0, 0, newWidth, newHeight), new Vector3(0,0,0), new Vector3(currentxPosition + x + xOffset, currentyPosition + y + yOffset, 0), System.Drawing.Color.White);
+				}
+			}
+		}
+	}
+}

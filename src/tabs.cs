@@ -83,8 +83,8 @@ namespace WindowsApplication1
 							_texture1 = myAssets.getTexture (this.myArtAssets3 [index]);
 							_info = myAssets.getInfo (this.myArtAssets3 [index]);
 						} else {
-							_texture1 = myAssets.getTexture (this.myArtAssets3 [index]);
-							_info = myAssets.getInfo (this.myArtAssets3 [index]);
+							_texture1 = myAssets.getTexture (this.myArtAssets4 [index]);
+							_info = myAssets.getInfo (this.myArtAssets4 [index]);
 						}
 					}
 					// Art smaller than the piece in either direction is tiled; otherwise the

@@ -88,6 +88,26 @@ namespace WindowsApplication1.Tests
             }
         }
 
+        [Fact]
+        public void ChatFrontTabDrawsTheChatFrontArtWithThePointerAway()
+        {
+            Skin skin = new Skin();
+            foreach (string side in new[] { "w", "n", "e" })
+            {
+                skin.Art("chat_tab_tier1_middle_front_" + side, 32, 28, Color.Blue);
+                skin.Art("chat_tab_tier1_middle_back_" + side, 32, 28, Color.Yellow);
+            }
+            using (Preview preview = new Preview())
+            {
+                preview.Form.LoadSkin(skin.Write());
+                preview.Click("Chat");
+                // Chat is drawn at (365, 306): its first tab is type 3, the second type 2.
+                Bitmap frame = preview.Render();
+                Assert.Equal(Color.Blue.ToArgb(), frame.GetPixel(385, 316).ToArgb());
+                Assert.Equal(Color.Yellow.ToArgb(), frame.GetPixel(484, 316).ToArgb());
+            }
+        }
+
         /// <summary>The bounds of what is not the black clear colour.</summary>
         internal static Rectangle Drawn(Bitmap frame)
         {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 
 namespace WindowsApplication1

@@ -56,7 +56,7 @@ namespace WindowsApplication1
         public void write(Microsoft.DirectX.Direct3D.Font thisFont)
         {
             // Fixed screen position, not offset by _xPos and _yPos.
-            thisFont.DrawText(_mySprite, "MAIN MENU", 468, 266, System.Drawing.Color.LightGoldenrodYellow);
+            thisFont.DrawText(_mySprite, "CHAT", 468, 266, System.Drawing.Color.LightGoldenrodYellow);
         }
 
 

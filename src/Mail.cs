@@ -86,7 +86,7 @@ namespace WindowsApplication1 {
 		/// the panel.
 		/// </summary>
 		public void write(Microsoft.DirectX.Direct3D.Font thisFont){
-			thisFont.DrawText(_mySprite, "MAIN MENU", 468, 266 ,System.Drawing.Color.LightGoldenrodYellow);
+			thisFont.DrawText(_mySprite, "MAIL", 468, 266 ,System.Drawing.Color.LightGoldenrodYellow);
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace WindowsApplication1
         public void write(Microsoft.DirectX.Direct3D.Font thisFont)
         {
             // Fixed screen position, independent of _xPos and _yPos.
-            thisFont.DrawText(_mySprite, "MAIN MENU", 468, 266, System.Drawing.Color.LightGoldenrodYellow);
+            thisFont.DrawText(_mySprite, "TOOLTIP", 468, 266, System.Drawing.Color.LightGoldenrodYellow);
         }
     }
 }

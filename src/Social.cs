@@ -84,7 +84,7 @@ namespace WindowsApplication1
 			// Borders come in groups of four, two horizontal and two vertical, outlining a
 			// rectangle. Borders 1 to 6 enclose the outer fill one pixel outside it.
 			this.myBorder1 = new border(565, 1, 10, 70);
-			this.myBorder2 = new border(565, 1, 10, 542);
+			this.myBorder2 = new border(565, 1, 10, 541);
 			// Borders 3, 4, 7 and 8 frame the inner translucent area from (17,236) to (560,495).
 			this.myBorder3 = new border(544, 1, 17, 236);
 			this.myBorder4 = new border(544, 1, 17, 495);

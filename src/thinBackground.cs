@@ -56,7 +56,7 @@ namespace WindowsApplication1 {
 					if (myAssets.isLoaded(art) || drawTiles){
 						myTexture = myAssets.getTexture(art);
 						info = myAssets.getInfo(art);
-						if(info.Width < myWidths[i] || info.Height < myHeights[i]){
+						if(info.Width < myWidths[i] || info.Height < myHeights[i] || myWidths[i] < 0 || myHeights[i] < 0){
 							DrawTile(myTexture, sprite, info, i, false, xOffset, yOffset);
 						} else {
 							sprite.Draw(myTexture, new Rectangle(0, 0, myWidths[i], myHeights[i]), new Vector3(0, 0, 0), new Vector3(xPosition[i] + xOffset, yPosition[i] + yOffset + _yPos, 0), Color.White);

@@ -62,41 +62,48 @@ namespace WindowsApplication1
             FileStream tgaStream = new FileStream(file, FileMode.Open, FileAccess.Read);
             BinaryReader reader = new BinaryReader(tgaStream);
             
-            // Read beginning header above
-            tgaStream.Seek(0, SeekOrigin.Begin);
-            // BinaryReader reads the 16-bit fields little-endian, which matches the Targa byte
-            // order. The field order here must follow the header layout exactly.
-            identsize = reader.ReadByte();             // size of ID field that follows 18 byte header (0 usually) 
-            colourmaptype = reader.ReadByte();         // type of colour map 0=none, 1=has palette 
-            imagetype = reader.ReadByte();             // type of image 0=none,1=indexed,2=rgb,3=grey,+8=rle packed 
-            
-            colourmapstart = reader.ReadInt16();        // first colour map entry in palette 
-            colourmaplength = reader.ReadInt16();       // number of colours in palette 
-            colourmapbits = reader.ReadByte();           // number of bits per palette entry 15,16,24,32 
-            
-            xstart = reader.ReadInt16();                // image x origin 
-            ystart = reader.ReadInt16();                // image y origin 
-            width = reader.ReadInt16();                 // image width in pixels 
-            height = reader.ReadInt16();                // image height in pixels 
-            bits = reader.ReadByte();                   // image bits per pixel 15,16,24,32 
-            descriptor = reader.ReadByte();             // image descriptor bits (vh flip bits) 
-            
-            // Bit 8 of the image type marks run-length packing, so types 9, 10 and 11 set the
-            // flag. For example, 10 is packed RGB.
-            if ((imagetype & 8) == 8)
+            try
             {
-                rleCompressed = true;
-                loadRLE();
+                // Read beginning header above
+                tgaStream.Seek(0, SeekOrigin.Begin);
+                // BinaryReader reads the 16-bit fields little-endian, which matches the Targa byte
+                // order. The field order here must follow the header layout exactly.
+                identsize = reader.ReadByte();             // size of ID field that follows 18 byte header (0 usually) 
+                colourmaptype = reader.ReadByte();         // type of colour map 0=none, 1=has palette 
+                imagetype = reader.ReadByte();             // type of image 0=none,1=indexed,2=rgb,3=grey,+8=rle packed 
+            
+                colourmapstart = reader.ReadInt16();        // first colour map entry in palette 
+                colourmaplength = reader.ReadInt16();       // number of colours in palette 
+                colourmapbits = reader.ReadByte();           // number of bits per palette entry 15,16,24,32 
+            
+                xstart = reader.ReadInt16();                // image x origin 
+                ystart = reader.ReadInt16();                // image y origin 
+                width = reader.ReadInt16();                 // image width in pixels 
+                height = reader.ReadInt16();                // image height in pixels 
+                bits = reader.ReadByte();                   // image bits per pixel 15,16,24,32 
+                descriptor = reader.ReadByte();             // image descriptor bits (vh flip bits) 
+            
+                // Bit 8 of the image type marks run-length packing, so types 9, 10 and 11 set the
+                // flag. For example, 10 is packed RGB.
+                if ((imagetype & 8) == 8)
+                {
+                    rleCompressed = true;
+                    loadRLE();
+                }
+                else
+                {
+                    rleCompressed = false;
+                    loadTGA();
+                }
             }
-            else
+            finally
             {
-                rleCompressed = false;
-                loadTGA();
+                // Closing here releases the file before the caller uses the texture, and also
+                // when reading the header or loading the picture throws. A missing file makes
+                // the FileStream constructor throw before any field is set.
+                reader.Close();             // Files closed after loading since .net may read in packets from disk into buffers
+                tgaStream.Close();
             }
-            // Closing here releases the file before the caller uses the texture. A missing file
-            // makes the FileStream constructor throw before any field is set.
-            reader.Close();             // Files closed after loading since .net may read in packets from disk into buffers
-            tgaStream.Close();
         }
 
         private void loadRLE()

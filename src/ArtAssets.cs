@@ -237,9 +237,8 @@ namespace WindowsApplication1 {
 		public ArtAssets(){
 		}
 		public void Dispose(){
-			string name = "";
-			for(int i = 0; i < 184; i++){
-				name = artAssetNames[i];
+			// Every key is visited, so art loaded under a name outside artAssetNames is released too.
+			foreach(string name in textures.Keys){
 				((Microsoft.DirectX.Direct3D.Texture)textures[name]).Dispose();
 			}
 			textures = null;
@@ -267,8 +266,8 @@ namespace WindowsApplication1 {
 		}
 		/// <summary>
 		/// The device must be set before this call. If the placeholder files fail to load, a
-		/// message is shown and reset still runs, filling the tables with whatever the default
-		/// fields hold.
+		/// message is shown and the error is passed on to the caller, since every unloaded name
+		/// is drawn with them.
 		/// </summary>
 		public void Init(){
 			try {
@@ -276,6 +275,7 @@ namespace WindowsApplication1 {
 				transparentTexture = Microsoft.DirectX.Direct3D.TextureLoader.FromFile(device, "transparent.tga", 0, 0, 0, Microsoft.DirectX.Direct3D.Usage.None, Microsoft.DirectX.Direct3D.Format.A8R8G8B8, Microsoft.DirectX.Direct3D.Pool.Managed, Microsoft.DirectX.Direct3D.Filter.None, Microsoft.DirectX.Direct3D.Filter.None, 0, ref transparentTextureInfo); 
 			} catch {
 				MessageBox.Show("Error Loading default images.");
+				throw;
 			}
 			reset();
 		}
@@ -285,6 +285,12 @@ namespace WindowsApplication1 {
 		/// Lookups for these names therefore always find an entry.
 		/// </summary>
 		private void reset(){
+			// Textures loaded from the previous skin are released before their tables are dropped.
+			foreach(DictionaryEntry entry in loaded){
+				if((bool)entry.Value){
+					((Microsoft.DirectX.Direct3D.Texture)textures[entry.Key]).Dispose();
+				}
+			}
 			textures = null;
 			textureInformation = null;
 			loaded = null;

@@ -40,24 +40,23 @@ namespace WindowsApplication1
 			_texture1 = null;
 		}
 		/// <summary>
-		/// Tiles the image over width by height from the top-left, clipping the last tile. Here
-		/// currentWidth holds the height and currentHeight holds the width.
+		/// Tiles the image over width by height from the top-left, clipping the last tile.
 		/// </summary>
 		private void DrawTile (Texture textureToDraw, Sprite _mySprite, ImageInformation info, int index, bool button, int xOffset, int yOffset) {
 			int newWidth, newHeight;
-			int currentWidth = this._height;
-			int currentHeight = this._width;
+			int currentHeight = this._height;
+			int currentWidth = this._width;
 			float currentxPosition = this._xPos;
 			float currentyPosition = this._yPos;
-			for (int y = 0; y < currentWidth; y += info.Height) {
-				for (int x = 0; x < currentHeight; x += info.Width) {
-					if (x + info.Width > currentHeight) {
-						newWidth = currentHeight - x;
+			for (int y = 0; y < currentHeight; y += info.Height) {
+				for (int x = 0; x < currentWidth; x += info.Width) {
+					if (x + info.Width > currentWidth) {
+						newWidth = currentWidth - x;
 					} else {
 						newWidth = info.Width;
 					}
-					if (y + info.Height > currentWidth) {
-						newHeight = currentWidth - y;
+					if (y + info.Height > currentHeight) {
+						newHeight = currentHeight - y;
 					} else {
 						newHeight = info.Height;
 					}

@@ -100,24 +100,23 @@ namespace WindowsApplication1
 			_texture1 = null;
 		}
 		/// <summary>
-		/// Repeats the texture across the piece, clipping the last row and column to fit. Here
-		/// currentWidth holds the height and currentHeight holds the width. For example, a 10x28
-		/// image on an 88x28 middle draws eight full tiles and one 8-wide tile.
+		/// Repeats the texture across the piece, clipping the last row and column to fit. For
+		/// example, a 10x28 image on an 88x28 middle draws eight full tiles and one 8-wide tile.
 		/// </summary>
 		private void DrawTile (Texture textureToDraw, Sprite _mySprite, ImageInformation info, int index, bool button, int xOffset, int yOffset) {
 			int newWidth, newHeight;
-			int currentWidth = this.myHeights [index];
-			int currentHeight = this.myWidths [index];
+			int currentHeight = this.myHeights [index];
+			int currentWidth = this.myWidths [index];
 			float currentxPosition = this.xPosition [index];
-			for (int y = 0; y < currentWidth; y += info.Height) {
-				for (int x = 0; x < currentHeight; x += info.Width) {
-					if (x + info.Width > currentHeight) {
-						newWidth = currentHeight - x;
+			for (int y = 0; y < currentHeight; y += info.Height) {
+				for (int x = 0; x < currentWidth; x += info.Width) {
+					if (x + info.Width > currentWidth) {
+						newWidth = currentWidth - x;
 					} else {
 						newWidth = info.Width;
 					}
-					if (y + info.Height > currentWidth) {
-						newHeight = currentWidth - y;
+					if (y + info.Height > currentHeight) {
+						newHeight = currentHeight - y;
 					} else {
 						newHeight = info.Height;
 					}

@@ -48,23 +48,22 @@ namespace WindowsApplication1
 			_texture1 = null;
 		}
 		/// <summary>
-		/// Tiles the piece, clipping the last row and column. Here currentWidth holds the height
-		/// and currentHeight holds the width.
+		/// Tiles the piece, clipping the last row and column.
 		/// </summary>
 		private void DrawTile (Texture textureToDraw, Sprite _mySprite, ImageInformation info, int index, bool button, int xOffset, int yOffset) {
 			int newWidth, newHeight;
-			int currentWidth = this.myHeights [index];
-			int currentHeight = this.myWidths [index];
+			int currentHeight = this.myHeights [index];
+			int currentWidth = this.myWidths [index];
 			float currentxPosition = this.xPosition [index];
-			for (int y = 0; y < currentWidth; y += info.Height) {
-				for (int x = 0; x < currentHeight; x += info.Width) {
-					if (x + info.Width > currentHeight) {
-						newWidth = currentHeight - x;
+			for (int y = 0; y < currentHeight; y += info.Height) {
+				for (int x = 0; x < currentWidth; x += info.Width) {
+					if (x + info.Width > currentWidth) {
+						newWidth = currentWidth - x;
 					} else {
 						newWidth = info.Width;
 					}
-					if (y + info.Height > currentWidth) {
-						newHeight = currentWidth - y;
+					if (y + info.Height > currentHeight) {
+						newHeight = currentHeight - y;
 					} else {
 						newHeight = info.Height;
 					}

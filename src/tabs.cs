@@ -37,7 +37,7 @@ namespace WindowsApplication1
 		
 		public void draw (ArtAssets myAssets, System.Drawing.Point location, bool drawTiles, Sprite sprite, int xOffset, int yOffset)
 		{
-			Microsoft.DirectX.Direct3D.Texture _texture1;
+			Microsoft.DirectX.Direct3D.Texture textureToDraw;
 			ImageInformation _info;
 			int _mouseX = location.X;
 			int _mouseY = location.Y;
@@ -66,38 +66,38 @@ namespace WindowsApplication1
 						// On hover, types 0 and 1 show the front art and types 2 and 3 show the
 						// chat front art.
 						if (this._type == 0 || this._type == 1) {
-							_texture1 = myAssets.getTexture (this.myArtAssets2 [index]);
+							textureToDraw = myAssets.getTexture (this.myArtAssets2 [index]);
 							_info = myAssets.getInfo (this.myArtAssets2 [index]);
 						} else {
-							_texture1 = myAssets.getTexture (this.myArtAssets4 [index]);
+							textureToDraw = myAssets.getTexture (this.myArtAssets4 [index]);
 							_info = myAssets.getInfo (this.myArtAssets4 [index]);
 						}
 					} else {
 						if (this._type == 0) {
-							_texture1 = myAssets.getTexture (_artName);
+							textureToDraw = myAssets.getTexture (_artName);
 							_info = myAssets.getInfo (_artName);
 						} else if (this._type == 1) {
-							_texture1 = myAssets.getTexture (this.myArtAssets2 [index]);
+							textureToDraw = myAssets.getTexture (this.myArtAssets2 [index]);
 							_info = myAssets.getInfo (this.myArtAssets2 [index]);
 						} else if (this._type == 2) {
-							_texture1 = myAssets.getTexture (this.myArtAssets3 [index]);
+							textureToDraw = myAssets.getTexture (this.myArtAssets3 [index]);
 							_info = myAssets.getInfo (this.myArtAssets3 [index]);
 						} else {
-							_texture1 = myAssets.getTexture (this.myArtAssets4 [index]);
+							textureToDraw = myAssets.getTexture (this.myArtAssets4 [index]);
 							_info = myAssets.getInfo (this.myArtAssets4 [index]);
 						}
 					}
 					// Art smaller than the piece in either direction is tiled; otherwise the
 					// top-left corner is cropped to the piece size.
 					if (_info.Width < this.myWidths[index] || _info.Height < this.myHeights [index]) {
-						DrawTile (_texture1, sprite, _info, index, false, xOffset, yOffset);
+						DrawTile (textureToDraw, sprite, _info, index, false, xOffset, yOffset);
 					} else {
-						sprite.Draw (_texture1, new System.Drawing.Rectangle (0, 0, this.myWidths [index], this.myHeights [index]), new Vector3 (0, 0, 0), new Vector3 (this._xPos + this.xPosition [index] + xOffset, this._yPos + yOffset, 0), System.Drawing.Color.White);
+						sprite.Draw (textureToDraw, new System.Drawing.Rectangle (0, 0, this.myWidths [index], this.myHeights [index]), new Vector3 (0, 0, 0), new Vector3 (this._xPos + this.xPosition [index] + xOffset, this._yPos + yOffset, 0), System.Drawing.Color.White);
 					}
 				}
 				index = index + 1;
 			}		
-			_texture1 = null;
+			textureToDraw = null;
 		}
 		/// <summary>
 		/// Repeats the texture across the piece, clipping the last row and column to fit. For

@@ -26,26 +26,26 @@ namespace WindowsApplication1
 			this.xPosition[2] = this.myWidths[1] + 35;
 		}
 		public void draw (ArtAssets myAssets, System.Drawing.Point location, bool drawTiles, Sprite sprite, int xOffset, int yOffset) {
-			Microsoft.DirectX.Direct3D.Texture _texture1;
+			Microsoft.DirectX.Direct3D.Texture textureToDraw;
 			ImageInformation info;
 			int index = 0;
 			if (this.myArtAssets != null) {
 				foreach (string s in this.myArtAssets) {
 					if (myAssets.isLoaded (s) || drawTiles) {
-						_texture1 = myAssets.getTexture(s);
+						textureToDraw = myAssets.getTexture(s);
 						info = myAssets.getInfo (s);
 						if (info.Width < this.myWidths [index] || info.Height < this.myHeights [index]) {
-							DrawTile (_texture1, sprite, info, index, false, xOffset, yOffset);
+							DrawTile (textureToDraw, sprite, info, index, false, xOffset, yOffset);
 						} else {
 							// The title bar ignores the panel's yOffset origin in a different way
 							// from other parts: its y is only yOffset, with no own y position.
-							sprite.Draw (_texture1, new System.Drawing.Rectangle (0, 0, this.myWidths [index], this.myHeights [index]), new Vector3 (0, 0, 0), new Vector3 (this._xPos + this.xPosition [index] + xOffset, yOffset, 0), System.Drawing.Color.White);
+							sprite.Draw (textureToDraw, new System.Drawing.Rectangle (0, 0, this.myWidths [index], this.myHeights [index]), new Vector3 (0, 0, 0), new Vector3 (this._xPos + this.xPosition [index] + xOffset, yOffset, 0), System.Drawing.Color.White);
 						}
 					}
 					index = index + 1;
 				}
 			}
-			_texture1 = null;
+			textureToDraw = null;
 		}
 		/// <summary>
 		/// Tiles the piece, clipping the last row and column.

@@ -23,19 +23,19 @@ namespace WindowsApplication1
 			this._yPos = yPos;
 		}
 		public void draw (ArtAssets myAssets, System.Drawing.Point location, bool drawTiles, Sprite sprite, int xOffset, int yOffset) {
-			Microsoft.DirectX.Direct3D.Texture _texture1;
+			Microsoft.DirectX.Direct3D.Texture textureToDraw;
 			// With drawTiles set, it draws even if the art is not loaded.
 			if (myAssets.isLoaded (this.art) || drawTiles) {
-				_texture1 = myAssets.getTexture(this.art);
+				textureToDraw = myAssets.getTexture(this.art);
 				ImageInformation info = myAssets.getInfo (this.art);
 				// The image is tiled when it is smaller than the area in either direction.
 				if (info.Width < this._width || info.Height < this._height) {
-					DrawTile (_texture1, sprite, info, 0, false, xOffset, yOffset);
+					DrawTile (textureToDraw, sprite, info, 0, false, xOffset, yOffset);
 				} else {
-					sprite.Draw (_texture1, new System.Drawing.Rectangle (0, 0, this._width, this._height), new Vector3 (0, 0, 0), new Vector3 (this._xPos + xOffset, this._yPos + yOffset, 0), System.Drawing.Color.White);
+					sprite.Draw (textureToDraw, new System.Drawing.Rectangle (0, 0, this._width, this._height), new Vector3 (0, 0, 0), new Vector3 (this._xPos + xOffset, this._yPos + yOffset, 0), System.Drawing.Color.White);
 				}
 			}
-			_texture1 = null;
+			textureToDraw = null;
 		}
 		/// <summary>
 		/// Covers width by height with repeated tiles, clipping the last ones.

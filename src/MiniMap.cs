@@ -32,7 +32,7 @@ namespace WindowsApplication1
 			this.myMap = WindowsApplication1.Properties.Resources.minimap;
             // The texture is made once, at construction. Pool.Managed lets Direct3D restore it
             // after the device is reset.
-            this.myTexture = Microsoft.DirectX.Direct3D.Texture.FromBitmap(this._device, this.myMap, 0, Pool.Managed);
+            this.myTexture = Microsoft.DirectX.Direct3D.Texture.FromBitmap(this._device, this.myMap, Usage.None, Pool.Managed);
             this.myBG = new simpleBackground("no_hope_no_dread", 236, 236, 0, 0);
 		}
         public void DrawObject(ArtAssets myArtAssets, System.Drawing.Point mousePosition, bool drawTiles)

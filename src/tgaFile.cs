@@ -115,7 +115,7 @@ namespace WindowsApplication1
             // Zero width, height and mip levels take the size from the file and build a full mip
             // chain. Pool.Managed lets the texture outlive a device reset. Filter.None avoids
             // resampling, and colour key 0 turns off keying.
-            thisTexture = TextureLoader.FromFile(myDevice, filename, 0, 0, 0, 0,
+            thisTexture = TextureLoader.FromFile(myDevice, filename, 0, 0, 0, Usage.None,
                                  myImageInfo.Format, Pool.Managed, Filter.None, Filter.None, 0);
         }
 
@@ -123,7 +123,7 @@ namespace WindowsApplication1
         {
             myImageInfo = new ImageInformation();
             myImageInfo = TextureLoader.ImageInformationFromFile(filename);
-            thisTexture = TextureLoader.FromFile(myDevice, filename, 0, 0, 0, 0,
+            thisTexture = TextureLoader.FromFile(myDevice, filename, 0, 0, 0, Usage.None,
                                  myImageInfo.Format, Pool.Managed, Filter.None, Filter.None, 0);
         }
     }

@@ -33,8 +33,8 @@ namespace WindowsApplication1 {
 
 		#region Hash tables!
 		/// <summary>
-		/// There are exactly 184 names. The loops and hashtable capacities below hard-code 184, so
-		/// adding or removing a name means changing every 184 too.
+		/// There are exactly Constants.NUM_ART_ASSETS (184) names. The loops and hashtable
+		/// capacities below are sized by it, so adding or removing a name means changing it too.
 		/// </summary>
 		private static string[] artAssetNames = new string[]{
 				"accomplishment_journal_normal",
@@ -223,11 +223,11 @@ namespace WindowsApplication1 {
 				"Who_MyOptions_BG"};
 
 		/// <summary>
-		/// Capacity 184 with load factor 1 sizes the tables to the known asset count.
+		/// Capacity NUM_ART_ASSETS with load factor 1 sizes the tables to the known asset count.
 		/// </summary>
-		private Hashtable textures = new Hashtable(184, 1);
-		private Hashtable textureInformation = new Hashtable(184, 1);
-		private Hashtable loaded = new Hashtable(184, 1);
+		private Hashtable textures = new Hashtable(Constants.NUM_ART_ASSETS, 1);
+		private Hashtable textureInformation = new Hashtable(Constants.NUM_ART_ASSETS, 1);
+		private Hashtable loaded = new Hashtable(Constants.NUM_ART_ASSETS, 1);
 		#endregion
 
 		#endregion
@@ -271,8 +271,8 @@ namespace WindowsApplication1 {
 		/// </summary>
 		public void Init(){
 			try {
-				defaultTexture = Microsoft.DirectX.Direct3D.TextureLoader.FromFile(device, "yuk.tga", 0, 0, 0, Microsoft.DirectX.Direct3D.Usage.None, Microsoft.DirectX.Direct3D.Format.A8R8G8B8, Microsoft.DirectX.Direct3D.Pool.Managed, Microsoft.DirectX.Direct3D.Filter.None, Microsoft.DirectX.Direct3D.Filter.None, 0, ref defaultTextureInfo); 
-				transparentTexture = Microsoft.DirectX.Direct3D.TextureLoader.FromFile(device, "transparent.tga", 0, 0, 0, Microsoft.DirectX.Direct3D.Usage.None, Microsoft.DirectX.Direct3D.Format.A8R8G8B8, Microsoft.DirectX.Direct3D.Pool.Managed, Microsoft.DirectX.Direct3D.Filter.None, Microsoft.DirectX.Direct3D.Filter.None, 0, ref transparentTextureInfo); 
+				defaultTexture = Microsoft.DirectX.Direct3D.TextureLoader.FromFile(device, Constants.DEFAULT_IMAGE, 0, 0, 0, Microsoft.DirectX.Direct3D.Usage.None, Microsoft.DirectX.Direct3D.Format.A8R8G8B8, Microsoft.DirectX.Direct3D.Pool.Managed, Microsoft.DirectX.Direct3D.Filter.None, Microsoft.DirectX.Direct3D.Filter.None, 0, ref defaultTextureInfo); 
+				transparentTexture = Microsoft.DirectX.Direct3D.TextureLoader.FromFile(device, Constants.TRANSPARENT_IMAGE, 0, 0, 0, Microsoft.DirectX.Direct3D.Usage.None, Microsoft.DirectX.Direct3D.Format.A8R8G8B8, Microsoft.DirectX.Direct3D.Pool.Managed, Microsoft.DirectX.Direct3D.Filter.None, Microsoft.DirectX.Direct3D.Filter.None, 0, ref transparentTextureInfo); 
 			} catch {
 				MessageBox.Show("Error Loading default images.");
 				throw;
@@ -294,10 +294,10 @@ namespace WindowsApplication1 {
 			textures = null;
 			textureInformation = null;
 			loaded = null;
-			textures = new Hashtable(184, 1);
-			textureInformation = new Hashtable(184, 1);
-			loaded = new Hashtable(184, 1);
-			for(int i = 0; i < 184; i++){
+			textures = new Hashtable(Constants.NUM_ART_ASSETS, 1);
+			textureInformation = new Hashtable(Constants.NUM_ART_ASSETS, 1);
+			loaded = new Hashtable(Constants.NUM_ART_ASSETS, 1);
+			for(int i = 0; i < Constants.NUM_ART_ASSETS; i++){
 				textures.Add(artAssetNames[i], defaultTexture);
 				textureInformation.Add(artAssetNames[i], defaultTextureInfo);
 				loaded.Add(artAssetNames[i], false);
@@ -309,7 +309,7 @@ namespace WindowsApplication1 {
 		/// mapping.
 		/// </summary>
 		public void load(System.Xml.XmlDocument xmlData, string path){
-			tgaFile current = new tgaFile("yuk.tga", myDevice);
+			tgaFile current = new tgaFile(Constants.DEFAULT_IMAGE, myDevice);
 			reset();
 
 			//Load all specified art files.
